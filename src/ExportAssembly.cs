@@ -43,7 +43,7 @@ namespace AsToFabtrol
                 partsdata.getPartData(partsList, exportPath);
 
                 double length = 2000;
-                string abc = DocumentManager.GetCurrentDocument().CurrentDatabase.Units.GetUnit(Autodesk.AdvanceSteel.DotNetRoots.Units.Unit.eUnitType.kUlinear).GetDisplayString(length, true, false, false);
+                string abc = DocumentManager.GetCurrentDocument().CurrentDatabase.Units.GetUnit(Autodesk.AdvanceSteel.DotNetRoots.Units.Unit.eUnitType.kUTLength).GetDisplayString(length, true, false, false);
             }
         }
     }
