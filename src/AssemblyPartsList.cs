@@ -70,9 +70,8 @@ namespace AsToFabtrol
             string filePath = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.CurrentDocument.Name;
             string modelNumber = Path.GetFileNameWithoutExtension(filePath);
             string date = File.GetCreationTime(filePath).ToShortDateString();
-            // hh is a 12-hour clock with no AM/PM marker, so 13:05:09 and 01:05:09 both print as
-            // 01:05:09.
-            string time = File.GetCreationTime(filePath).ToString("hh\\:mm\\:ss");
+            // HH is the 24-hour clock, as in the other lists' time.
+            string time = File.GetCreationTime(filePath).ToString("HH\\:mm\\:ss");
 
             string format = "{0} {1,-20};{2,-20};{3,-20};{4,-15};{5,-15}";
 
