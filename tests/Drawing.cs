@@ -21,7 +21,7 @@ namespace AsToFabtrol.Tests
         public static Document OpenInNewFolder(out string folder)
         {
             folder = Directory.CreateTempSubdirectory("fabtrol").FullName;
-            return Open(folder + "\\Model.dwg");
+            return Open(folder + "/Model.dwg");
         }
     }
 }
