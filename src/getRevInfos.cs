@@ -31,9 +31,8 @@ namespace AsToFabtrol
                     string revNumber = "";
                     string revMark = "";
                     string revDate = "";
-                    // The last field is never read; index 0 is the number, 2 the mark, 3 the date,
-                    // and index 1 is ignored.
-                    for (int j = 0; j < arrRevision[i].Length-1; j++)
+                    // Index 0 is the number, 2 the mark, 3 the date, and index 1 is ignored.
+                    for (int j = 0; j < arrRevision[i].Length; j++)
                     {
                         switch (j)
                         {
