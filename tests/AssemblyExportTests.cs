@@ -11,8 +11,6 @@ namespace AsToFabtrol.Tests
 {
     public class AssemblyExportTests
     {
-        private static string[] Fields(string row) => row.Split(';').Select(field => field.Trim()).ToArray();
-
         private static Beam MainBeam(OpenDatabase db)
         {
             Beam beam = new Beam(FilerObject.eObjectType.kStraightBeam, 3000)
@@ -56,13 +54,13 @@ namespace AsToFabtrol.Tests
 
             string[] lines = File.ReadAllLines(folder + "\\FabTrol_Assembly_Parts_List_T.sfr");
             Assert.Equal("# Advance Steel FabTrol Assembly Part List Version Number : 3.0", lines[0]);
-            Assert.Equal(new[] { "Model", "P-17", "Tower", created.ToShortDateString(), "13:05:09" }, Fields(lines[2]));
+            Assert.Equal(new[] { "Model", "P-17", "Tower", created.ToShortDateString(), "13:05:09" }, Drawing.Fields(lines[2]));
             Assert.Equal("", lines[5]);
-            Assert.Equal(new[] { "ASSEMBLY:A1", "1234", "p1", "Column", "", "", "12340000-0000-0000-0000-000000000000" }, Fields(lines[6]));
-            string[] beamRow = Fields(lines[7]);
+            Assert.Equal(new[] { "ASSEMBLY:A1", "1234", "p1", "Column", "", "", "12340000-0000-0000-0000-000000000000" }, Drawing.Fields(lines[6]));
+            string[] beamRow = Drawing.Fields(lines[7]);
             Assert.Equal(new[] { "PART:p1", "1234", "B7", "Column", "1", "HEA200", "S355", "Galvanized", "3000" }, beamRow.Take(9));
             Assert.Equal("12340000-0000-0000-0000-000000000000", beamRow[22]);
-            string[] plateRow = Fields(lines[8]);
+            string[] plateRow = Drawing.Fields(lines[8]);
             Assert.Equal(new[] { "PART:p2", "56", "", "", "0", "PLT13x200", "S235", "", "300" }, plateRow.Take(9));
             Assert.Equal(new[] { "cut", "", "", "56000000-0000-0000-0000-000000000000" }, plateRow.Skip(19));
             Assert.Equal("", lines[9]);
@@ -79,7 +77,7 @@ namespace AsToFabtrol.Tests
             new ExportAssembly().exportAssembly(new ExportOptions { Path = folder, Suffix = "" });
 
             string[] lines = File.ReadAllLines(folder + "\\FabTrol_Assembly_Parts_List.sfr");
-            Assert.Equal(new[] { "PART:p2", "PL0.5x7.89" }, Fields(lines[8]).Where((field, i) => i == 0 || i == 5));
+            Assert.Equal(new[] { "PART:p2", "PL0.5x7.89" }, Drawing.Fields(lines[8]).Where((field, i) => i == 0 || i == 5));
         }
 
         [Fact]

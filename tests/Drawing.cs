@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Autodesk.AdvanceSteel.DerivedDocuments;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -25,6 +26,9 @@ namespace AsToFabtrol.Tests
             folder = Directory.CreateTempSubdirectory("fabtrol").FullName;
             return Open(folder + "/Model.dwg");
         }
+
+        /// <summary>The fields of a written row, trimmed of their padding.</summary>
+        public static string[] Fields(string row) => row.Split(';').Select(field => field.Trim()).ToArray();
 
         /// <summary>
         /// Adds a drawing derived from the model, with one detail, and holds its file: a header

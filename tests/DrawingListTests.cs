@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using Autodesk.AdvanceSteel.DerivedDocuments;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Modelling;
@@ -35,9 +34,9 @@ namespace AsToFabtrol.Tests
             Assert.Equal("# Advance Steel FabTrol Drawing List Version Number : 3.0", lines[0]);
             Assert.Equal("", lines[4]);
             Assert.Equal(new[] { "A [A1]", "1001", "", "2025-03-01", "2025-03-05", "ISO_A3", "Site 4", "" },
-                lines[5].Split(';').Select(field => field.Trim()));
+                Drawing.Fields(lines[5]));
             Assert.Equal(new[] { "G [G-12]", "1002", "", "2025-03-02", "2025-03-06", "ANSI_B", "Site 4", "Stairs" },
-                lines[6].Split(';').Select(field => field.Trim()));
+                Drawing.Fields(lines[6]));
             Assert.Equal(7, lines.Length);
         }
     }
