@@ -1,5 +1,5 @@
-// Stand-in for the host CAD system's .NET API (its AutoCAD application side): only what src/
-// calls. Its current document is the same drawing as the current Advance Steel document.
+// Stand-in for the host CAD system's .NET API (the Autodesk.AutoCAD.* application side): only
+// what src/ calls. Its current document is the same drawing as DocumentManager's current one.
 using System;
 using Autodesk.AutoCAD.EditorInput;
 using SteelDocuments = Autodesk.AdvanceSteel.DocumentManagement;

@@ -9,7 +9,7 @@ using Autodesk.AdvanceSteel.Modelling;
 
 namespace Autodesk.AdvanceSteel.DocumentManagement
 {
-    /// <summary>The one current drawing; the AutoCAD document of the same drawing reads it too.</summary>
+    /// <summary>The one current drawing; the Autodesk.AutoCAD.* side reads the same drawing.</summary>
     public static class DocumentManager
     {
         private static Document current;

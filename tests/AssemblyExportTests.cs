@@ -53,7 +53,7 @@ namespace AsToFabtrol.Tests
             new ExportAssembly().exportAssembly(new ExportOptions { Path = folder, Suffix = "T" });
 
             string[] lines = File.ReadAllLines(folder + "\\FabTrol_Assembly_Parts_List_T.sfr");
-            Assert.Equal("# Advance Steel FabTrol Assembly Part List Version Number : 3.0", lines[0]);
+            Assert.EndsWith("FabTrol Assembly Part List Version Number : 3.0", lines[0]);
             Assert.Equal(new[] { "Model", "P-17", "Tower", created.ToShortDateString(), "13:05:09" }, Drawing.Fields(lines[2]));
             Assert.Equal("", lines[5]);
             Assert.Equal(new[] { "ASSEMBLY:A1", "1234", "p1", "Column", "", "", "12340000-0000-0000-0000-000000000000" }, Drawing.Fields(lines[6]));

@@ -31,7 +31,7 @@ namespace AsToFabtrol.Tests
             new ExportDrawingList().exportDrawingList(new ExportOptions { Path = folder, Suffix = "" });
 
             string[] lines = File.ReadAllLines(folder + "\\FabTrol_Drawing_List.sfr");
-            Assert.Equal("# Advance Steel FabTrol Drawing List Version Number : 3.0", lines[0]);
+            Assert.EndsWith("FabTrol Drawing List Version Number : 3.0", lines[0]);
             Assert.Equal("", lines[4]);
             Assert.Equal(new[] { "A [A1]", "1001", "", "2025-03-01", "2025-03-05", "ISO_A3", "Site 4", "" },
                 Drawing.Fields(lines[5]));

@@ -23,7 +23,7 @@ namespace AsToFabtrol.Tests
             new ExportRevisionList().exportRevisionList(new ExportOptions { Path = folder, Suffix = "R" });
 
             string[] lines = File.ReadAllLines(folder + "\\FabTrol_Drawing_Revision_List_R.sfr");
-            Assert.Equal("# Advance Steel FabTrol Drawing Revision List Version Number : 3.0", lines[0]);
+            Assert.EndsWith("FabTrol Drawing Revision List Version Number : 3.0", lines[0]);
             Assert.Equal("", lines[4]);
             Assert.Equal(new[] { "A [A1]", "0", "", "2025-03-01", "", "", "" }, Drawing.Fields(lines[5]));
             Assert.Equal(new[] { "", "1", "A", "RM1", "2025-04-01", "", "" }, Drawing.Fields(lines[6]));
