@@ -95,9 +95,7 @@ namespace AsToFabtrol
 
             // Alignment 0 on PART adds no padding; the three leading spaces indent part rows under
             // the assembly row.
-            string format2 = "{0}   {1,0}:{2,-15};{3,-12};{4,-15};{5,-15};{6,-18};{7, -18};{8,-10};{9,-14};{10,-14};{11,-20};{12,-20};{13,-20};{14,-20};{15,-20};{16,-20};{17,-20};{18,-20};{19,-20};{20,-20};{21,-20};{22,-20};{23,-20}";
-            // This array has 25 entries but the format only uses indexes 0 to 23, so the final
-            // "GUID" title never appears in the header.
+            string format2 = "{0}   {1,0}:{2,-15};{3,-12};{4,-15};{5,-15};{6,-18};{7, -18};{8,-10};{9,-14};{10,-14};{11,-20};{12,-20};{13,-20};{14,-20};{15,-20};{16,-20};{17,-20};{18,-20};{19,-20};{20,-20};{21,-20};{22,-20};{23,-20};{24,-20}";
             var info2 = new[] { "#", "PART", "part mark", "database id", "prelim mark", "name", "main_part", "profile", "grade", "finish", "length", "length_gross", "net_weight", "end1_skew", "end1_code", "end1_angle_y", "end1_andgle_z", "end2_skew", "end2_code", "end2_angle_y", "end2_angle_z", "user_define1", "user_define2", "user_define3", "GUID" };
             string formatedTitle2 = string.Format(format2, info2);
 

@@ -55,6 +55,7 @@ namespace AsToFabtrol.Tests
             string[] lines = File.ReadAllLines(folder + "\\FabTrol_Assembly_Parts_List_T.sfr");
             Assert.EndsWith("FabTrol Assembly Part List Version Number : 3.0", lines[0]);
             Assert.Equal(new[] { "Model", "P-17", "Tower", created.ToShortDateString(), "13:05:09" }, Drawing.Fields(lines[2]));
+            Assert.Equal("GUID", Drawing.Fields(lines[4]).Last());
             Assert.Equal("", lines[5]);
             Assert.Equal(new[] { "ASSEMBLY:A1", "1234", "p1", "Column", "", "", "12340000-0000-0000-0000-000000000000" }, Drawing.Fields(lines[6]));
             string[] beamRow = Drawing.Fields(lines[7]);
