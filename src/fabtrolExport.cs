@@ -39,40 +39,42 @@ namespace AsToFabtrol
             // while the dialog is shown.
             DocumentManager.LockCurrentDocument();
             As.Transaction trans = As.TransactionManager.StartTransaction();
-
-            FabTrolDlg fabTrolDlg = new FabTrolDlg();
-            // ShowDialog returns a nullable bool, so only an explicit OK starts any export.
-            if (fabTrolDlg.ShowDialog() == true)
+            try
             {
-                // Each ticked list is exported independently, in a fixed order, with the same path
-                // and suffix.
-                if (fabTrolDlg.chkAssemblyList.IsChecked == true)
+                FabTrolDlg fabTrolDlg = new FabTrolDlg();
+                // ShowDialog returns a nullable bool, so only an explicit OK starts any export.
+                if (fabTrolDlg.ShowDialog() == true)
                 {
-                    ExportAssembly ea = new ExportAssembly();
-                    ExportOptions options = new ExportOptions() { Path = fabTrolDlg.Path, Suffix = fabTrolDlg.ListSuffix};
-                    ea.exportAssembly(options);
-                }
+                    // Each ticked list is exported independently, in a fixed order, with the same path
+                    // and suffix.
+                    if (fabTrolDlg.chkAssemblyList.IsChecked == true)
+                    {
+                        ExportAssembly ea = new ExportAssembly();
+                        ExportOptions options = new ExportOptions() { Path = fabTrolDlg.Path, Suffix = fabTrolDlg.ListSuffix};
+                        ea.exportAssembly(options);
+                    }
 
-                if (fabTrolDlg.chkDrawingList.IsChecked == true)
-                {
-                    ExportDrawingList ed = new ExportDrawingList();
-                    ExportOptions options = new ExportOptions() { Path = fabTrolDlg.Path, Suffix = fabTrolDlg.ListSuffix};
-                    ed.exportDrawingList(options);
-                }
+                    if (fabTrolDlg.chkDrawingList.IsChecked == true)
+                    {
+                        ExportDrawingList ed = new ExportDrawingList();
+                        ExportOptions options = new ExportOptions() { Path = fabTrolDlg.Path, Suffix = fabTrolDlg.ListSuffix};
+                        ed.exportDrawingList(options);
+                    }
 
-                if (fabTrolDlg.chkRevList.IsChecked == true)
-                {
-                    ExportRevisionList er = new ExportRevisionList();
-                    ExportOptions options = new ExportOptions() { Path = fabTrolDlg.Path, Suffix = fabTrolDlg.ListSuffix};
-                    er.exportRevisionList(options);
+                    if (fabTrolDlg.chkRevList.IsChecked == true)
+                    {
+                        ExportRevisionList er = new ExportRevisionList();
+                        ExportOptions options = new ExportOptions() { Path = fabTrolDlg.Path, Suffix = fabTrolDlg.ListSuffix};
+                        er.exportRevisionList(options);
+                    }
                 }
             }
-            
-
-            // Reached whether the dialog was confirmed or cancelled; an exception in an export
-            // skips the commit and unlock.
-            trans.Commit();
-            DocumentManager.UnlockCurrentDocument();
+            finally
+            {
+                // Reached whether the dialog was confirmed or cancelled, and when an export throws.
+                trans.Commit();
+                DocumentManager.UnlockCurrentDocument();
+            }
         }
     }
     /// <summary>
