@@ -41,9 +41,6 @@ namespace AsToFabtrol
                 GetPartData partsdata = new GetPartData();
 
                 partsdata.getPartData(partsList, exportPath);
-
-                double length = 2000;
-                string abc = DocumentManager.GetCurrentDocument().CurrentDatabase.Units.GetUnit(Autodesk.AdvanceSteel.DotNetRoots.Units.Unit.eUnitType.kUTLength).GetDisplayString(length, true, false, false);
             }
         }
     }

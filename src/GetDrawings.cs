@@ -38,7 +38,6 @@ namespace AsToFabtrol
                 // Get all drawing ids  
                 foreach (DerivedDocument dd in KernelServices.GetDerivedDocumentsForDwg(odb))
                 {
-                    string projNumber = projName;
                     // Only derived documents of the drawing type produce a row; all other types
                     // are skipped.
                     if (dd.GetType() == DerivedDocument.eDocType.kDrawing)
@@ -84,7 +83,6 @@ namespace AsToFabtrol
                                 switch (drInfo.GetDetailType())
                                 {
                                     case DerivedObjectDetailInfo.DetailType.kAssemblyMembers:
-                                        string tag_A = "A";
                                         string[] detailMarkMainMembersArr = drInfo.GetMainPartsDetailed();
                                         // With no detailed main parts the mark stays empty, giving
                                         // "A []".
@@ -94,21 +92,20 @@ namespace AsToFabtrol
                                         }
                                         // For example, main part "B12" gives the assembly column
                                         // "A [B12]".
-                                        assemblyNumber = tag_A + " [" + mainDetailMark + "]";
+                                        assemblyNumber = "A [" + mainDetailMark + "]";
                                         break;
                                     case DerivedObjectDetailInfo.DetailType.kSingleMembers:
-                                        string tag_W = "W";
                                         string[] detailMarkSingleMembersArr = drInfo.GetSinglePartsDetailed();
                                         if (detailMarkSingleMembersArr != null && detailMarkSingleMembersArr.Length > 0)
                                         {
                                             mainDetailMark = detailMarkSingleMembersArr[0];
                                         }
-                                        assemblyNumber = tag_W + " [" + mainDetailMark + "]";
+                                        assemblyNumber = "W [" + mainDetailMark + "]";
                                         break;
                                     case DerivedObjectDetailInfo.DetailType.kArbitrary:
                                         // Arbitrary details use the drawing number as mark and are
                                         // the only type that fills the title column.
-                                        assemblyNumber = "G" + " [" + revMark + "]";
+                                        assemblyNumber = "G [" + revMark + "]";
                                         title = drInfo.GetTitle();
                                         break;
                                 }
@@ -127,7 +124,7 @@ namespace AsToFabtrol
                           this._drawingCreateDate,
                           drawingDate,
                           this._drawingSize,
-                          projNumber,
+                          projName,
                           title
                         );
                         dl.WriteDrawingListInfos(exportPath, drawingInfos);

@@ -88,13 +88,10 @@ namespace AsToFabtrol
 
                             string assemblyText, mainPartText, partText;
                             long asID = ele.ASId;
-                            string dbID = ele.Handle;
                             string type = ele.Type().ToString();
                             string mainPartmark = ele.GetMainPartPositionNumber();
                             bool main = ele.IsMainPart;
                             int isMain = Convert.ToInt32(main);
-                            ele.GetName(out int pnt);
-                            string name = ele.Role;
                             string phase = ele.PureRole;
                             string partmark = ele.GetSinglePartPositionNumber();
                             string prelimark = ele.PreliminaryPartPrefix + ele.PreliminaryPartNumber;
@@ -129,7 +126,6 @@ namespace AsToFabtrol
                                 guid += "0";
                             }
                             string guid1 = guid + "-0000-0000-0000-000000000000";
-                            string layer = ele.Layer;
 
                             UnitsConvertor uc = new UnitsConvertor();
 
@@ -141,8 +137,6 @@ namespace AsToFabtrol
                                         Beam bem = (Beam)ele;
 
                                         string sizeSpecification = bem.ProfSectionName;
-
-                                        var sizeSpecFormula = bem.PONumber;
 
                                         string saveLenght = uc.UnitConv(bem.GetLength());
 

@@ -129,27 +129,25 @@ namespace AsToFabtrol
                                 switch (drInfo.GetDetailType())
                                 {
                                     case DerivedObjectDetailInfo.DetailType.kAssemblyMembers:
-                                        string tag_A = "A";
                                         string[] detailMarkMainMembersArr = drInfo.GetMainPartsDetailed();
                                         if (detailMarkMainMembersArr != null && detailMarkMainMembersArr.Length > 0)
                                         {
                                             mainDetailMark = detailMarkMainMembersArr[0];
                                         }
-                                        assemblyNumber = tag_A + " [" + mainDetailMark + "]";
+                                        assemblyNumber = "A [" + mainDetailMark + "]";
 
                                         break;
                                     case DerivedObjectDetailInfo.DetailType.kSingleMembers:
-                                        string tag_W = "W";
                                         string[] detailMarkSingleMembersArr = drInfo.GetSinglePartsDetailed();
                                         if (detailMarkSingleMembersArr != null && detailMarkSingleMembersArr.Length > 0)
                                         {
                                             mainDetailMark = detailMarkSingleMembersArr[0];
                                         }
-                                        assemblyNumber = tag_W + " [" + mainDetailMark + "]";
+                                        assemblyNumber = "W [" + mainDetailMark + "]";
 
                                         break;
                                     case DerivedObjectDetailInfo.DetailType.kArbitrary:
-                                        assemblyNumber = "G" + " [" + revMark + "]";
+                                        assemblyNumber = "G [" + revMark + "]";
 
                                         break;
                                 }

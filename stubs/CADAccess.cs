@@ -36,9 +36,6 @@ namespace Autodesk.AdvanceSteel.CADAccess
 
         public ObjectId Id { get; internal set; }
 
-        /// <summary>The handle as hex text, as the drawing's database shows it.</summary>
-        public string Handle => Id.Handle.ToString("X");
-
         public eObjectType Type() => type;
 
         /// <summary>True for the object's own kind and for a base class it belongs to.</summary>

@@ -26,14 +26,12 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 
         public long ASId { get; set; }
         public bool IsMainPart { get; set; }
-        public string Role { get; set; } = "";
         public string PureRole { get; set; } = "";
         public string PreliminaryPartPrefix { get; set; } = "";
         public string PreliminaryPartNumber { get; set; } = "";
         public string Assembly { get; set; } = "";
         public string Coating { get; set; } = "";
         public string MaterialDescription { get; set; } = "";
-        public string Layer { get; set; } = "";
 
         public string GetSinglePartPositionNumber() => singlePartNumber;
 
@@ -46,13 +44,6 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
         public string GetUserAttribute(int index) => userAttributes.TryGetValue(index, out string value) ? value : "";
 
         public void SetUserAttribute(int index, string value) => userAttributes[index] = value;
-
-        /// <summary>The stand-in knows one kind of name, the role.</summary>
-        public string GetName(out int nameKind)
-        {
-            nameKind = 0;
-            return Role;
-        }
 
         /// <summary>Joins the other part, and all joined to it, into this part's assembly.</summary>
         public void Connect(AtomicElement other)

@@ -17,7 +17,6 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         public string ProfSectionName { get; set; } = "";
-        public string PONumber { get; set; } = "";
 
         public double GetLength() => length;
     }
