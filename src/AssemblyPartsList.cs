@@ -23,10 +23,10 @@ namespace AsToFabtrol
         /// </summary>
         public void CreateFile(string exportPath)
         {
-            string projectData = "# Advance Steel FabTrol Assembly Part List Version Number : 3.0";
+            string versionLine = "# Advance Steel FabTrol Assembly Part List Version Number : 3.0";
             using (StreamWriter stream = new StreamWriter(exportPath))
             {
-                stream.WriteLine(projectData);
+                stream.WriteLine(versionLine);
             }
         }
 

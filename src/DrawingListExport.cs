@@ -21,10 +21,10 @@ namespace AsToFabtrol
 
         public void CreateFile(string exportPath)
         {
-            string projectData = "# Advance Steel FabTrol Drawing List Version Number : 3.0";
+            string versionLine = "# Advance Steel FabTrol Drawing List Version Number : 3.0";
             using (StreamWriter stream = new StreamWriter(exportPath))
             {
-                stream.WriteLine(projectData);
+                stream.WriteLine(versionLine);
             }
         }
 

@@ -16,18 +16,18 @@ namespace AsToFabtrol
 
                 fileName.GetUserFileName(out exportPath, "FabTrol_Drawing_List",options);
 
-                DrawingListExport partsList = new DrawingListExport();
+                DrawingListExport drawingList = new DrawingListExport();
 
                 // Call order fixes the file layout: CreateFile truncates first, then the header
                 // rows, then the drawing rows.
-                partsList.CreateFile(exportPath);
-            partsList.WriteProjectInfos(exportPath);
-            partsList.WriteProjectData(exportPath);
-                partsList.WriteDrawingListInfoHeader(exportPath);
+                drawingList.CreateFile(exportPath);
+            drawingList.WriteProjectInfos(exportPath);
+            drawingList.WriteProjectData(exportPath);
+                drawingList.WriteDrawingListInfoHeader(exportPath);
 
                 GetDrawings getDrawings = new GetDrawings();
 
-                getDrawings.getDrawings(partsList, exportPath);
+                getDrawings.getDrawings(drawingList, exportPath);
 
             
             }

@@ -48,7 +48,7 @@ namespace AsToFabtrol
                         this.GetLayoutInfo(fileName);
 
                         string drawingName = Path.GetFileNameWithoutExtension(fileName);
-                        string revMark = "";
+                        string drawingNumber = "";
 
                         DerivedDocumentInfo docInfo = dd.GetInfo();
                         if (docInfo != null)
@@ -58,7 +58,7 @@ namespace AsToFabtrol
                             // The first out value is the drawing number; it is reused as the
                             // bracketed mark for arbitrary details. It stays empty when the
                             // document has no info.
-                            docInfo.GetDwgNo(out revMark, out bomName);
+                            docInfo.GetDwgNo(out drawingNumber, out bomName);
                         }
 
                         string drawingDate = "";
@@ -105,7 +105,7 @@ namespace AsToFabtrol
                                     case DerivedObjectDetailInfo.DetailType.kArbitrary:
                                         // Arbitrary details use the drawing number as mark and are
                                         // the only type that fills the title column.
-                                        assemblyNumber = "G [" + revMark + "]";
+                                        assemblyNumber = "G [" + drawingNumber + "]";
                                         title = drInfo.GetTitle();
                                         break;
                                 }

@@ -54,7 +54,7 @@ namespace AsToFabtrol
         /// For each main part, its connected elements are written with the main part first, then a
         /// blank line closes the block.
         /// </summary>
-        public void getPartData(AssemblyPartsList ftw, string exportPath)
+        public void getPartData(AssemblyPartsList partsList, string exportPath)
         {
             GetModelObjects get = new GetModelObjects();
 
@@ -134,11 +134,11 @@ namespace AsToFabtrol
                             switch (type)
                             {
                                     case "kStraightBeam":
-                                        Beam bem = (Beam)ele;
+                                        Beam beam = (Beam)ele;
 
-                                        string sizeSpecification = bem.ProfSectionName;
+                                        string sizeSpecification = beam.ProfSectionName;
 
-                                        string saveLenght = uc.UnitConv(bem.GetLength());
+                                        string saveLenght = uc.UnitConv(beam.GetLength());
 
                                     // Strips diameter and inch signs so the profile name and
                                     // length contain only characters the importer accepts.
@@ -191,10 +191,10 @@ namespace AsToFabtrol
                                         break;
 
                                     case "kBentBeam":
-                                        Beam bem1 = (Beam)ele;
+                                        Beam bentBeam = (Beam)ele;
 
-                                        string sizeSpec2 = bem1.ProfSectionName;
-                                        string saveLenght1 = uc.UnitConv(bem1.GetLength());
+                                        string sizeSpec2 = bentBeam.ProfSectionName;
+                                        string saveLenght1 = uc.UnitConv(bentBeam.GetLength());
 
                                         char[] tmpsp1 = { 'Ø', '"' };
                                         profil = RemoveSymbol(sizeSpec2, tmpsp1);
@@ -294,11 +294,11 @@ namespace AsToFabtrol
 
                                 // main decides which rows are used: for the main part the assembly
                                 // and main rows, otherwise the plain part row.
-                                ftw.WriteAssembliesInfos(exportPath, assemblyText, mainPartText, partText, main);
+                                partsList.WriteAssembliesInfos(exportPath, assemblyText, mainPartText, partText, main);
                             }
                         }
 
-                        ftw.WriteBlankLine(exportPath);
+                        partsList.WriteBlankLine(exportPath);
                     }
                 }
             }

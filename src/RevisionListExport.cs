@@ -13,11 +13,11 @@ namespace AsToFabtrol
         public void CreateFile(string exportPath)
         {
             // The version line is written first and read as such by the importing side.
-            string dirName = "# Advance Steel FabTrol Drawing Revision List Version Number : 3.0";
+            string versionLine = "# Advance Steel FabTrol Drawing Revision List Version Number : 3.0";
 
             using (StreamWriter outputFile = new StreamWriter(exportPath))
             {
-                outputFile.WriteLine(dirName);
+                outputFile.WriteLine(versionLine);
             }
         }
         public void WriteProjectInfos(string exportPath)
@@ -48,7 +48,7 @@ namespace AsToFabtrol
             string projName = projdata.GetProjectName();
             string projNumber = projdata.GetProjectNumber();
                     
-            string _fileName = Path.GetFileNameWithoutExtension(Application.DocumentManager.CurrentDocument.Name);
+            string modelNumber = Path.GetFileNameWithoutExtension(Application.DocumentManager.CurrentDocument.Name);
             var date = System.DateTime.Now.ToShortDateString();
             // Time is written as 24-hour hh:mm:ss, e.g. "14:05:09"; the date uses the current
             // culture's short format.
@@ -58,7 +58,7 @@ namespace AsToFabtrol
             string projectData = string.Format(
               str,
               " ",
-              _fileName,
+              modelNumber,
               projNumber,
               projName,
               date,

@@ -22,24 +22,24 @@ namespace AsToFabtrol
         public void exportRevisionList(ExportOptions options)
         {
             // get file name
-            GetFileName fileDlg = new GetFileName();
-            string fileName;
+            GetFileName fileName = new GetFileName();
+            string exportPath;
             // Always the revision-list prefix; options may add a suffix and folder.
-            fileDlg.GetUserFileName(out fileName, "FabTrol_Drawing_Revision_List", options);
+            fileName.GetUserFileName(out exportPath, "FabTrol_Drawing_Revision_List", options);
 
             RevisionListExport rl = new RevisionListExport();
             //create file
-            rl.CreateFile(fileName);
+            rl.CreateFile(exportPath);
             //project data
-            rl.WriteProjectInfos(fileName);
-            rl.WriteProjectData(fileName);
+            rl.WriteProjectInfos(exportPath);
+            rl.WriteProjectData(exportPath);
             // title rev list
-            rl.WriteRevisionListInfoHeader(fileName);
+            rl.WriteRevisionListInfoHeader(exportPath);
             
             //rev list general
             GetRevInfos getrev = new GetRevInfos();
             // Appends one summary row per drawing, each followed by its revisions.
-            getrev.getRevs(rl, fileName);
+            getrev.getRevs(rl, exportPath);
         }
     }
 }

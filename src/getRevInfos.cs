@@ -102,7 +102,7 @@ namespace AsToFabtrol
                         // formatted.
                         this.GetLayoutInfo(fileName);
 
-                        string revMark = "";
+                        string drawingNumber = "";
                        
                         string assemblyNumber = "";
 
@@ -111,7 +111,7 @@ namespace AsToFabtrol
                         {
                             // BOM Names
                             string bomName = "";
-                            docInfo.GetDwgNo(out revMark, out bomName);
+                            docInfo.GetDwgNo(out drawingNumber, out bomName);
                         }
 
                         List<DerivedObject> derivedObject = new List<DerivedObject>();
@@ -147,7 +147,7 @@ namespace AsToFabtrol
 
                                         break;
                                     case DerivedObjectDetailInfo.DetailType.kArbitrary:
-                                        assemblyNumber = "G [" + revMark + "]";
+                                        assemblyNumber = "G [" + drawingNumber + "]";
 
                                         break;
                                 }
