@@ -48,8 +48,6 @@ namespace AsToFabtrol
                         }
                     }
 
-                    // Seven placeholders against eight arguments; string.Format ignores the unused
-                    // last one.
                     string str = "{0,-24} ;{1,-25};{2,-20};{3,-20};{4,-30};{5,-40};{6,-20}";
                     string revisionInfos = String.Format(
                     str,
